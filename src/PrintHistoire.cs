@@ -60,7 +60,7 @@ public class PrintHistoire : MonoBehaviour {
 	{
 
 
-		// Stops at Length - 1, so the final character is never shown.
+		// Stops at Length - 1; the whole text, with its final character, is written after it.
 		while (i<histoire.Length) {
 			
 				// Pauses 0.5 s after each full stop and 0.01 s after other characters, giving
@@ -79,6 +79,7 @@ public class PrintHistoire : MonoBehaviour {
 				}
 			Debug.Log (i);
 			}
+		text.GetComponent<Text>().text = histoire;
 
 
         // Runs once, after the typing loop ends.

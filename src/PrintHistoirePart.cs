@@ -16,7 +16,7 @@ public class PrintHistoirePart : MonoBehaviour {
     string histoirePart2 = " ";
     string histoirePart3 = " ";
 	/// <summary>
-	/// Set here in French only; changeLanguage never overwrites it, so stage 4 always shows French.
+	/// Set here in French; changeLanguage sets it in English for an English player.
 	/// </summary>
 	string histoirePart4="EPILOGUE\n\nDepuis leur invention, les LED envahissent notre quotidien.\n" +
 		"Hier simples témoins lumineux,\nAujourd\'hui elles éclairent le monde,\nDemain elles feront pousser les récoltes et purifieront l\'eau.\n\n" +
@@ -253,6 +253,9 @@ break;
 		if(PlayerPrefs.GetString ("Language")=="English")
 		{
 
+			histoirePart4= "EPILOGUE \n\nSince their invention, LEDs are a true success-story\nYesterday simple useable light,"+"\nToday they illuminate the world,"
++"\nTomorrow they will be used for agriculture and water purification." +
+			               "\n\nWho knows what comes next ?\nYou, future scientist, have to discover it by yourself !\n";
 			histoirePart1 = "I am NICO, an electron trapped in a mysterious \n" +
 			"material :  a semiconductor called Gallium Nitride. Since Darth Planck took over control of the world, we live in darkness. My goal is to defeat Planck and illuminate the world.\n" +
 				"An old wise electron told me once an old tale :" +
