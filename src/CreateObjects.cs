@@ -44,15 +44,15 @@ public class CreateObjects : MonoBehaviour {
 			prochainObjet = intervalle;
 		}
 
-		Vector3 e = electron.transform.position;
 		foreach (GameObject objet in objets.ToArray ()) {
 			Vector3 p = objet.transform.position;
 			objet.transform.position = new Vector3 (p.x, p.y - vitesse * Time.deltaTime, p.z);
-			if (objet.transform.position.y <= e.y) {
-				// On the electron's line: within its collider it is caught, +1 for a hole and -1
-				// for a trap; otherwise it has gone past.
-				if (Mathf.Abs (p.x - e.x) <= electron.GetComponent<CircleCollider2D> ().radius)
-					electron.SendMessage ("TouchObstacle", objet.tag == "TrouNoir" ? 1 : -1);
+			// Within the electron's collider it is caught, +1 for a hole and -1 for a trap; below
+			// the electron's line it has gone past.
+			bool attrape = Vector3.Distance (objet.transform.position, electron.transform.position) <= electron.GetComponent<CircleCollider2D> ().radius;
+			if (attrape)
+				electron.SendMessage ("TouchObstacle", objet.tag == "TrouNoir" ? 1 : -1);
+			if (attrape || objet.transform.position.y < electron.transform.position.y) {
 				objets.Remove (objet);
 				Destroy (objet);
 			}
