@@ -10,7 +10,7 @@ using UnityStandardAssets.CrossPlatformInput;
 
 public static class Program
 {
-	const string Usage = "commands: click OBJECT METHOD [ARGUMENT] | wait SECONDS | axis VALUE | load SCENE | set KEY VALUE | quit";
+	const string Usage = "commands: click OBJECT METHOD [ARGUMENT] | wait SECONDS | axis VALUE | load SCENE | set KEY VALUE | touch OBJECT OTHER | quit";
 
 	public static void Main()
 	{
@@ -57,6 +57,17 @@ public static class Program
 				else
 					PlayerPrefs.SetString(mots[1], mots[2]);
 				break;
+			case "touch" when mots.Length > 2:
+				// As the physics engine reports a collision, to each of the two objects.
+				GameObject un = GameObject.Find(mots[1]), autre = GameObject.Find(mots[2]);
+				if (un == null || autre == null)
+					Console.WriteLine("no active object " + (un == null ? mots[1] : mots[2]));
+				else
+				{
+					un.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = autre });
+					autre.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = un });
+				}
+				break;
 			case "quit":
 				Application.Quit();
 				return;
@@ -80,6 +91,9 @@ public static class Program
 				ecran.Append(" [colour " + objet.GetComponent<Button>().colors.normalColor + "]");
 			if (objet.GetComponent<Slider>() != null)
 				ecran.Append(" [" + objet.GetComponent<Slider>().value.ToString("0.0", CultureInfo.InvariantCulture) + "]");
+			Vector3 p = objet.transform.position;
+			if (p.x != 0 || p.y != 0)
+				ecran.Append(string.Format(CultureInfo.InvariantCulture, " at ({0:0.00}, {1:0.00})", p.x, p.y));
 			AudioSource son = objet.GetComponent<AudioSource>();
 			if (son != null && son.enabled && son.isPlaying)
 				ecran.Append(" [plays " + son.clip.name + "]");

@@ -77,13 +77,45 @@ public static class Scenes
 				ecran.gameObject.AddComponent<AudioSource>();
 				ecran.musiques = new[] { Son("Jeu1"), Son("Jeu2"), Son("Jeu3") };
 				break;
+			case "Jeu2":
+				Texte("NbTrousText");
+				Texte("Resultat");
+				Next();
+				Texte("Regle");
+				new GameObject("Tutoriel");
+				Texte("Tutoriel2");
+				GameManager2 jeu = Script<GameManager2>();
+				jeu.transform.position = new Vector3(0, 4, 0);
+				jeu.gameObject.AddComponent<AudioSource>().clip = Son("Jeu2");
+				CreateObjects chute = jeu.gameObject.AddComponent<CreateObjects>();
+				chute.trou = Modele("Trou", "TrouNoir");
+				chute.piege = Modele("Piege", "Untagged");
+				// Made after the script, which hides it before its Start, so that it starts when play does.
+				GameObject electron = new GameObject("Electron");
+				electron.transform.position = new Vector3(0, -2, 0);
+				ElectronController2 controle = electron.AddComponent<ElectronController2>();
+				controle.moveSpeed = 5;
+				controle.AudioClips = new[] { Son("Obstacle1"), Son("Obstacle2"), Son("Obstacle3") };
+				controle.SuccessLevel2 = Son("SuccessLevel2");
+				electron.AddComponent<Rigidbody2D>();
+				electron.AddComponent<CircleCollider2D>();
+				electron.AddComponent<Animator>();
+				electron.AddComponent<AudioSource>();
+				break;
+			// Only the death zone of game 1 is part of this code, with a few electrons to touch it.
+			case "Jeu1":
+				Console.WriteLine("Of Jeu1, only its death zone is part of this code.");
+				new GameObject("DeathZone").AddComponent<DeathZone>();
+				for (int n = 1; n <= 3; n++)
+					new GameObject("Electron" + n) { tag = "Player" };
+				break;
 			default:
 				Console.WriteLine(name + " is not part of this code: it loads empty.");
 				break;
 		}
 	}
 
-	/// <summary>Each scene's script sits on "GameManager", made last, after what it finds.</summary>
+	/// <summary>Each scene's script sits on "GameManager".</summary>
 	static T Script<T>() where T : MonoBehaviour, new()
 	{
 		return new GameObject("GameManager").AddComponent<T>();
@@ -99,7 +131,10 @@ public static class Scenes
 		return new GameObject(name).AddComponent<Button>();
 	}
 
-	/// <summary>The Next button, with its label as child 0.</summary>
+	/// <summary>
+	/// The Next button, with its label as child 0. It is made before the scene's script, so that
+	/// the label's Continuer starts before the script hides the button.
+	/// </summary>
 	static GameObject Next()
 	{
 		GameObject next = Bouton("Next").gameObject;
@@ -107,6 +142,14 @@ public static class Scenes
 		label.transform.SetParent(next.transform);
 		label.gameObject.AddComponent<Continuer>();
 		return next;
+	}
+
+	/// <summary>A prefab, as the scene holds it: inactive, out of play, for copies to be made of.</summary>
+	static GameObject Modele(string name, string tag)
+	{
+		GameObject modele = new GameObject(name) { tag = tag };
+		modele.SetActive(false);
+		return modele;
 	}
 
 	static AudioClip Son(string name)

@@ -97,7 +97,7 @@ public class GameManager2 : MonoBehaviour
 			clicked = false;
 			MainElectron.SetActive(true);
 			TutorielElectron.SetActive(false);
-			GameObject.Find("Tutoriel2").SetActive(false);
+			TutorielText.SetActive(false);
 		}
 	}
 
