@@ -105,11 +105,8 @@ public class Ecrans : Partie
 
 		Program.Command("click GameManager NextButton");
 		Assert.Equal("LoadingScreen1", Scenes.Current);
-	}
 
-	[Fact]
-	public void StageFourIsTheEpilogueInThePlayersLanguageThenCredits()
-	{
+		// Stage 4 is the epilogue, in the player's language.
 		PlayerPrefs.SetString("Language", "English");
 		PlayerPrefs.SetInt("prochainJeu", 4);
 		Scenes.Open("Histoire1");
