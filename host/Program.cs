@@ -85,12 +85,15 @@ public static class Program
 		foreach (GameObject objet in Engine.objects.Where(o => o.activeInHierarchy))
 		{
 			ecran.Append(objet.name);
-			if (objet.GetComponent<Text>() != null)
-				ecran.Append(": " + objet.GetComponent<Text>().text);
-			if (objet.GetComponent<Button>() != null)
-				ecran.Append(" [colour " + objet.GetComponent<Button>().colors.normalColor + "]");
-			if (objet.GetComponent<Slider>() != null)
-				ecran.Append(" [" + objet.GetComponent<Slider>().value.ToString("0.0", CultureInfo.InvariantCulture) + "]");
+			Text texte = objet.GetComponent<Text>();
+			if (texte != null)
+				ecran.Append(": " + texte.text);
+			Button bouton = objet.GetComponent<Button>();
+			if (bouton != null)
+				ecran.Append(" [colour " + bouton.colors.normalColor + "]");
+			Slider barre = objet.GetComponent<Slider>();
+			if (barre != null)
+				ecran.Append(" [" + barre.value.ToString("0.0", CultureInfo.InvariantCulture) + "]");
 			Vector3 p = objet.transform.position;
 			if (p.x != 0 || p.y != 0)
 				ecran.Append(string.Format(CultureInfo.InvariantCulture, " at ({0:0.00}, {1:0.00})", p.x, p.y));
