@@ -121,7 +121,7 @@ public class ElectronController2 : MonoBehaviour
 	void checkTrousNoirs()
 	{
 		TrousNoirs = GameObject.FindGameObjectsWithTag("TrouNoir");
-		if (TrousNoirs.Length != 1)
+		if (TrousNoirs.Length != 0)
 		{
 			for (int i = 0; i < TrousNoirs.Length; i++)
 			{

@@ -43,7 +43,7 @@ public class GameManager2 : MonoBehaviour
  			textRegles = "Dans le temps imparti, ramasse \nun trou pour générer \nde la lumière.\n\nCliquer pour continuer";
 			}
  		if(PlayerPrefs.GetString("Language") == "English"){
- 			textRegles = "Collect a and avoid the traps, \nto generate light. \nClick to continue";
+ 			textRegles = "Collect a hole and avoid the traps, \nto generate light. \nClick to continue";
 			}
 		} else {
  		if(PlayerPrefs.GetString("Language") == "French"){
