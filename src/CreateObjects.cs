@@ -15,6 +15,7 @@ public class CreateObjects : MonoBehaviour {
 	public float tempsImparti = 30f;
 
 	GameObject electron;
+	CircleCollider2D _circleCollider;
 	List<GameObject> objets = new List<GameObject>();
 	float temps;
 	float prochainObjet;
@@ -22,6 +23,7 @@ public class CreateObjects : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		electron = GameObject.Find ("Electron");
+		_circleCollider = electron.GetComponent<CircleCollider2D> ();
 	}
 
 	// Update is called once per frame
@@ -49,7 +51,7 @@ public class CreateObjects : MonoBehaviour {
 			objet.transform.position = new Vector3 (p.x, p.y - vitesse * Time.deltaTime, p.z);
 			// Within the electron's collider it is caught, +1 for a hole and -1 for a trap; below
 			// the electron's line it has gone past.
-			bool attrape = Vector3.Distance (objet.transform.position, electron.transform.position) <= electron.GetComponent<CircleCollider2D> ().radius;
+			bool attrape = Vector3.Distance (objet.transform.position, electron.transform.position) <= _circleCollider.radius;
 			if (attrape)
 				electron.SendMessage ("TouchObstacle", objet.tag == "TrouNoir" ? 1 : -1);
 			if (attrape || objet.transform.position.y < electron.transform.position.y) {
