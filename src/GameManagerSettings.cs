@@ -10,7 +10,7 @@ public class GameManagerSettings : MonoBehaviour
 {
     GameObject ButtonStoryActivate, TextStoryActivate, ButtonTutoActivate, TextTutoActivate, ButtonFrancais, ButtonAnglais;
     ColorBlock colorGreen;
-    ColorBlock colorRed;
+    ColorBlock colorTransparent;
 
     // Start is called before the first frame update
     void Start()
@@ -143,22 +143,21 @@ public class GameManagerSettings : MonoBehaviour
         colorGreen.highlightedColor = Color.green;
         colorGreen.normalColor = Color.green;
 
-        colorRed = ButtonAnglais.GetComponent<Button>().colors;
-        // The "red" block is fully transparent black, not red, so the unselected language button
-        // shows no tint.
-        colorRed.highlightedColor = new Color(0, 0, 0, 0);
-        colorRed.normalColor = new Color(0, 0, 0, 0);
+        colorTransparent = ButtonAnglais.GetComponent<Button>().colors;
+        // The unselected language button shows no tint.
+        colorTransparent.highlightedColor = Color.clear;
+        colorTransparent.normalColor = Color.clear;
         Debug.Log(PlayerPrefs.GetString("Language"));
 
         switch (PlayerPrefs.GetString("Language"))
         {
             case "French":
                 ButtonFrancais.GetComponent<Button>().colors = colorGreen;
-                ButtonAnglais.GetComponent<Button>().colors = colorRed;
+                ButtonAnglais.GetComponent<Button>().colors = colorTransparent;
                 break;
 
             case "English":
-                ButtonFrancais.GetComponent<Button>().colors = colorRed ;
+                ButtonFrancais.GetComponent<Button>().colors = colorTransparent ;
                 ButtonAnglais.GetComponent<Button>().colors = colorGreen;
                 break;
         }

@@ -26,6 +26,7 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color red => new Color(1, 0, 0, 1);
 		public static Color green => new Color(0, 1, 0, 1);
+		public static Color clear => new Color(0, 0, 0, 0);
 		public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
 	}
 

@@ -48,7 +48,7 @@ public class Ecrans : Partie
 		Program.Command("click GameManager ToFrench");
 		Assert.Equal("French", PlayerPrefs.GetString("Language"));
 		Assert.Equal(Color.green, Couleur("Francais"));
-		Assert.Equal(new Color(0, 0, 0, 0), Couleur("Anglais"));
+		Assert.Equal(Color.clear, Couleur("Anglais"));
 
 		Scenes.Open("Settings");
 		Assert.Equal("Activate the story", Texte("DesactiverHistoireText"));
