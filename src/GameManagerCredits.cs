@@ -10,14 +10,14 @@ public class GameManagerCredits : MonoBehaviour {
 	string Info;
 	GameObject ButtonActivate;
 	GameObject TextActivate;
-	GameObject Text;
+	GameObject TextInfo;
 
 	// Use this for initialization
 	void Start () {
 		language ();
 
-		Text =GameObject.Find ("TextInfo");
-		Text.GetComponent<Text> ().text = Info;
+		TextInfo =GameObject.Find ("TextInfo");
+		TextInfo.GetComponent<Text> ().text = Info;
 
 		ButtonActivate=GameObject.Find ("DesactiverHistoire");
 		TextActivate = GameObject.Find ("DesactiverHistoireText");
